@@ -303,7 +303,7 @@ public class ChooseMapButtonScripts : MonoBehaviour {
 	}
 	/// <summary>
 	/// Opens the shop, but first stores a level: if the selected level is not yet completed, it
-	/// falls back to the first uncompleted level counted over indices 0-9.
+	/// falls back to the first uncompleted level counted over the stage's ten levels.
 	/// </summary>
 	public void AchievementOnClick(){
 		z=0;
@@ -311,7 +311,7 @@ public class ChooseMapButtonScripts : MonoBehaviour {
 		GameObject.Find ("Click").GetComponent<SoundClick> ().play ();
 		if(RamboState.level>1){
 			if(RamboState.mode==1 && RamboState.state_level1[RamboState.level-1]==0){
-				for(int i=0;i<10;i++){
+				for(int i=RamboState.state_continue*10;i<RamboState.state_continue*10+10;i++){
 					if(RamboState.state_level1[i]>0)
 						z++;
 					// Runs on every pass, so after the loop level = completed count + 1 +
@@ -320,14 +320,14 @@ public class ChooseMapButtonScripts : MonoBehaviour {
 				}
 			}
 			if(RamboState.mode==2 && RamboState.state_level2[RamboState.level-1]==0){
-				for(int i=0;i<10;i++){
+				for(int i=RamboState.state_continue*10;i<RamboState.state_continue*10+10;i++){
 					if(RamboState.state_level2[i]>0)
 						z++;
 					RamboState.level=z+1+RamboState.state_continue*10;
 				}
 			}
 			if(RamboState.mode==3 && RamboState.state_level3[RamboState.level-1]==0){
-				for(int i=0;i<10;i++){
+				for(int i=RamboState.state_continue*10;i<RamboState.state_continue*10+10;i++){
 					if(RamboState.state_level3[i]>0)
 						z++;
 					RamboState.level=z+1+RamboState.state_continue*10;

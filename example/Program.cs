@@ -1,0 +1,61 @@
+// The start. Unity would load the main menu scene and click its buttons; this does the engine's part: it
+// builds the scene's objects by the names the scripts look up, runs frames of the engine stand-in and
+// clicks each button named on the command line (with none, "Button Play").
+using System;
+using System.Linq;
+using UnityEngine;
+
+public static class Program {
+
+	public static void Main (string[] args) {
+		MenuOnClick menu = BuildMenu ();
+		Host.Frame ();
+		foreach (string name in args.Length > 0 ? args : new [] { "Button Play" }) {
+			GameObject button = GameObject.Find (name) ?? new GameObject (name);
+			menu.OnClick (button.GetComponent<dfControl> () ?? button.AddComponent<dfControl> (), new dfMouseEventArgs ());
+			Host.Frame ();
+			GameObject[] panels = { menu.MenuPanel, menu.OptionPanel, menu.DailyPanel, menu.ConfirmPanel };
+			Console.WriteLine (name + ": scene " + (Application.loadedLevelName ?? "Menu") + ", showing " +
+				string.Join (", ", panels.Where (p => p.activeInHierarchy).Select (p => p.name)) + ", qualitys " + RamboState.qualitys);
+		}
+	}
+
+	/// <summary>The main menu scene: its panels, sliders, tweens, click sound, banner and daily gift.</summary>
+	public static MenuOnClick BuildMenu () {
+		GameObject menuObject = new GameObject ("Menu");
+		menuObject.SetActive (false);
+		MenuOnClick menu = menuObject.AddComponent<MenuOnClick> ();
+		menu.MenuPanel = new GameObject ("Panel Menu");
+		menu.OptionPanel = Panel ("Panel Options");
+		menu.DailyPanel = Panel ("Panel Daily Gift");
+		menu.ConfirmPanel = Panel ("Panel Confirm Quit");
+		menu.optionTween = Tween (menu.OptionPanel);
+		menu.infoTween = Tween (menu.ConfirmPanel);
+		menu.group = menu.MenuPanel.AddComponent<dfTweenGroup> ();
+		menu.group.Tweens = new [] { Tween (menu.MenuPanel) };
+		menu.musicProgress = new GameObject ("Slider Music").AddComponent<dfProgressBar> ();
+		menu.sfxProgress = new GameObject ("Slider Sfx").AddComponent<dfProgressBar> ();
+		foreach (string sprite in new [] { "Spritehigh", "Spritelow" }) {
+			new GameObject (sprite).AddComponent<dfSprite> ().transform.parent = menu.OptionPanel.transform;
+		}
+		new GameObject ("Click").AddComponent<SoundClick> ().click = new AudioClip { name = "click" };
+		new GameObject ("Admob").AddComponent<AdmobControl> ();
+		new GameObject ("DailyGift").AddComponent<Dailygift> ();
+		menuObject.SetActive (true);
+		return menu;
+	}
+
+	static GameObject Panel (string name) {
+		GameObject panel = new GameObject (name);
+		panel.SetActive (false);
+		return panel;
+	}
+
+	// Slides the panel in from below the screen.
+	static dfTweenVector3 Tween (GameObject panel) {
+		dfTweenVector3 tween = panel.AddComponent<dfTweenVector3> ();
+		tween.StartValue = new Vector3 (0, -480, 0);
+		tween.Length = 0.5f;
+		return tween;
+	}
+}
