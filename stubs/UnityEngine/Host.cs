@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine {
 	public static class Host {
@@ -55,17 +56,30 @@ namespace UnityEngine {
 				Frame (dt);
 		}
 
-		/// <summary>Starts over: no objects, coroutines or saved prefs, and every static of the engine, and of
-		/// the game's assembly when given, back to its first value, as a new start of the program has them.</summary>
-		public static void Reset (Assembly game = null) {
-			foreach (Type type in new [] { typeof (Host).Assembly, game }.Where (a => a != null).SelectMany (a => a.GetTypes ())) {
+		/// <summary>Starts over: no objects, coroutines or prefs, and every static of the engine back to its first value.</summary>
+		public static void Reset () { Restart (typeof (Host).Assembly); }
+
+		/// <summary>What a new start of the program does to the game's statics, the prefs kept: each goes back to
+		/// its first value.</summary>
+		public static void Restart (Assembly game) {
+			foreach (Type type in game.GetTypes ()) {
 				if (type.Name.StartsWith ("<") || type.ContainsGenericParameters)
 					continue;
 				foreach (FieldInfo f in type.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (!f.IsLiteral && !f.IsInitOnly)
 						f.SetValue (null, f.FieldType.IsValueType ? Activator.CreateInstance (f.FieldType) : null);
-				type.TypeInitializer?.Invoke (null, null);
+				if (type.TypeInitializer != null)
+					Rerun (type.TypeInitializer);
 			}
+		}
+
+		// Runs a static constructor again, which reflection alone runs only once.
+		static void Rerun (ConstructorInfo initializer) {
+			DynamicMethod call = new DynamicMethod ("Rerun", null, Type.EmptyTypes, typeof (Host).Module, true);
+			ILGenerator il = call.GetILGenerator ();
+			il.Emit (OpCodes.Call, initializer);
+			il.Emit (OpCodes.Ret);
+			call.Invoke (null, null);
 		}
 
 		static bool Runs (MonoBehaviour m) { return !m.gone && m.enabled && m.gameObject.activeInHierarchy; }
