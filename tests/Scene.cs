@@ -48,6 +48,7 @@ static class Scene {
 			c.gameObject.AddComponent<AudioSource> ();
 			c.enabled = start;
 			c.text111.AddComponent<Text> ();
+			c.quailvs = Enumerable.Range (1, 10).Select (i => new GameObject ("lv" + i)).ToArray ();
 		});
 	}
 
