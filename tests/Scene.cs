@@ -23,6 +23,8 @@ static class Scene {
 		foreach (FieldInfo f in typeof (T).GetFields ().Where (f => f.GetValue (c) == null)) {
 			if (f.FieldType == typeof (GameObject))
 				f.SetValue (c, new GameObject (f.Name));
+			else if (f.FieldType == typeof (Transform))
+				f.SetValue (c, new GameObject (f.Name).transform);
 			else if (f.FieldType.IsSubclassOf (typeof (Component)))
 				f.SetValue (c, new GameObject (f.Name).AddComponent (f.FieldType));
 			else if (f.FieldType.IsSubclassOf (typeof (UnityEngine.Object)))
