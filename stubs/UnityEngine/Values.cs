@@ -21,7 +21,6 @@ namespace UnityEngine {
 		public void Scale (Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * t; }
-		public override string ToString () { return "(" + x + ", " + y + ", " + z + ")"; }
 	}
 
 	public struct Vector2 {
