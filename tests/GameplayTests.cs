@@ -1,17 +1,19 @@
 using System.Linq;
+using com.dev.util.lib.Pathfinding;
 using UnityEngine;
 using Xunit;
 
 public class GameplayTests {
 	GuiGameplayControl hud;
 
-	Control Gameplay (int level, int huongdan = 1) {
+	Control Gameplay (int level, int huongdan = 1, System.Action<Control> set = null) {
 		Scene.Fresh ();
 		RamboState.level = level;
 		RamboState.check_huongdan = huongdan;
 		Scene.Add<Light> ("Directional light", l => l.gameObject.AddComponent<LensFlare> ().enabled = false);
 		Scene.Add<Camera> ("Main Camera", c => c.gameObject.AddComponent<CameraControl> ());
 		Control control = Scene.Cube (true);
+		set?.Invoke (control);
 		Host.Frame ();
 		return control;
 	}
@@ -198,27 +200,29 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void ClearedWaveHandsOverToTheNext () {
-		Scene.Fresh ();
-		Scene.Cube ();
-		CallEnemy caller = Scene.Add<CallEnemy> ("Waves");
-		GoiQuai[] waves = Enumerable.Range (0, 2).Select (i => Scene.Add<GoiQuai> ("Wave", w => {
-			w.enemies = new [] { new GameObject ("enemy") };
-			w.enemies_gia = new [] { new GameObject ("hostage") };
-			w.enemies [0].SetActive (false);
-			w.enemies_gia [0].SetActive (false);
-		}, caller.gameObject)).ToArray ();
-		caller.waves = waves.Select (w => w.gameObject).ToArray ();
-		waves [1].gameObject.SetActive (false);
+	public void SpawnedWavesShowTheirOwnEnemiesAndAClearedWaveHandsOverToTheNext () {
+		Gameplay (1, 1, c => {
+			Scene.Add<dfSprite> ("IconHeadShot");
+			GameObject lv1 = c.quailvs [0];
+			lv1.AddComponent<CallEnemy> ().waves = Enumerable.Range (0, 2).Select (i => Scene.Add<GoiQuai> ("Wave" + i, w => {
+				GameObject enemy = Scene.Add<WaypointAgent> ("Enemy", a => a.waypoints = new Waypoint[0], w.gameObject).gameObject;
+				Scene.Add<HeadControl> ("Head", h => h.enemy = enemy, enemy);
+				w.enemies = new [] { enemy };
+				w.enemies_gia = new [] { new GameObject ("hostage") };
+				w.enemies_gia [0].transform.parent = w.transform;
+				enemy.SetActive (false);
+				w.enemies_gia [0].SetActive (false);
+			}, lv1).gameObject).ToArray ();
+			lv1.GetComponent<CallEnemy> ().waves [1].SetActive (false);
+		});
 		Host.Frame ();
-		Assert.True (waves [0].enemies [0].activeSelf && waves [0].enemies_gia [0].activeSelf && !RamboState.check_next);
-		Object.Destroy (waves [0].enemies [0]);
+		Assert.True (GameObject.Find ("Enemy") && GameObject.Find ("hostage") && !RamboState.check_next);
+		Scene.Find<HeadControl> ("Head").headshot ();
 		Host.Frame ();
-		Assert.False (waves [0].gameObject.activeSelf || waves [0].enemies_gia [0].activeSelf);
-		Assert.True (waves [1].gameObject.activeSelf && RamboState.check_next);
+		Assert.True (GameObject.Find ("Wave1") && !GameObject.Find ("Wave0") && !GameObject.Find ("hostage") && RamboState.check_next);
 		Host.Frame ();
-		Assert.True (waves [1].enemies [0].activeSelf && !RamboState.check_next);
-		Assert.Equal ("tho,tho", Scene.Played ("Cube"));
+		Assert.True (GameObject.Find ("Enemy") && GameObject.Find ("hostage") && !RamboState.check_next);
+		Assert.Equal ("tho,headshot,tho", Scene.Played ("Cube"));
 	}
 
 	[Fact]

@@ -44,13 +44,18 @@ static class Scene {
 	/// <summary>The names of the clips the object's AudioSource played.</summary>
 	public static string Played (string name) { return string.Join (",", Find<AudioSource> (name).played.Select (c => c.name)); }
 
-	/// <summary>"Cube", holding Control and its sound; Start is left to the test that wants it.</summary>
+	/// <summary>"Cube", holding Control and its sound, with the levels' prefabs held out of the scene; Start is
+	/// left to the test that wants it.</summary>
 	public static Control Cube (bool start = false) {
+		GameObject prefabs = new GameObject ("Prefabs");
+		prefabs.SetActive (false);
 		return Add<Control> ("Cube", c => {
 			c.gameObject.AddComponent<AudioSource> ();
 			c.enabled = start;
 			c.text111.AddComponent<Text> ();
 			c.quailvs = Enumerable.Range (1, 10).Select (i => new GameObject ("lv" + i)).ToArray ();
+			foreach (GameObject lv in c.quailvs)
+				lv.transform.parent = prefabs.transform;
 		});
 	}
 

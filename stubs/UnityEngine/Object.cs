@@ -25,10 +25,16 @@ namespace UnityEngine {
 			obj.destroyed = true;
 		}
 
-		/// <summary>A copy of the object, its public fields, components and children, as the scene shows it.</summary>
+		/// <summary>A copy of the object, its public fields, components and children, as the scene shows it. A field
+		/// or array element that points into the original's hierarchy points at its counterpart in the copy.</summary>
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
 			GameObject source = (GameObject)original;
-			GameObject copy = Copy (source, null);
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object> ();
+			GameObject copy = Copy (source, null, copies);
+			foreach (KeyValuePair<Object, Object> pair in copies)
+				if (pair.Key is Component c && c is not Transform)
+					foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance))
+						f.SetValue (pair.Value, Counterpart (f.GetValue (c), copies));
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
@@ -36,20 +42,32 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		static GameObject Copy (GameObject source, Transform parent) {
+		// Copies the hierarchy, noting each copied object, transform and component under its original.
+		static GameObject Copy (GameObject source, Transform parent, Dictionary<Object, Object> copies) {
 			GameObject go = new GameObject (source.name);
 			go.activeSelf = parent is not null && source.activeSelf;
 			go.transform.parent = parent;
 			go.transform.localPosition = source.transform.localPosition;
 			go.transform.localEulerAngles = source.transform.localEulerAngles;
-			foreach (Component c in source.components) {
-				Component n = go.Attach ((Component)Activator.CreateInstance (c.GetType ()));
-				foreach (FieldInfo f in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance))
-					f.SetValue (n, f.GetValue (c));
-			}
+			copies [source] = go;
+			copies [source.transform] = go.transform;
+			foreach (Component c in source.components)
+				copies [c] = go.Attach ((Component)Activator.CreateInstance (c.GetType ()));
 			foreach (Transform child in source.transform.children)
-				Copy (child.gameObject, go.transform);
+				Copy (child.gameObject, go.transform, copies);
 			return go;
+		}
+
+		static object Counterpart (object value, Dictionary<Object, Object> copies) {
+			if (value is Object o && copies.TryGetValue (o, out Object copy))
+				return copy;
+			if (value is Object[] array) {
+				Array elements = (Array)array.Clone ();
+				for (int i = 0; i < elements.Length; i++)
+					elements.SetValue (Counterpart (elements.GetValue (i), copies), i);
+				return elements;
+			}
+			return value;
 		}
 
 		public static bool operator == (Object a, Object b) {
