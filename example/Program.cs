@@ -1,6 +1,7 @@
 // The start. Unity would load the main menu scene and click its buttons; this does the engine's part: it
 // builds the scene's objects by the names the scripts look up, runs frames of the engine stand-in and
-// clicks each button named on the command line (with none, "Button Play").
+// clicks each button named on the command line (with none, "Button Play") when that button shows, as the GUI
+// delivers a click only to a control that shows.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -11,8 +12,12 @@ public static class Program {
 		MenuOnClick menu = BuildMenu ();
 		Host.Frame ();
 		foreach (string name in args.Length > 0 ? args : new [] { "Button Play" }) {
-			GameObject button = GameObject.Find (name) ?? new GameObject (name);
-			menu.OnClick (button.GetComponent<dfControl> () ?? button.AddComponent<dfControl> (), new dfMouseEventArgs ());
+			dfControl button = GameObject.Find (name)?.GetComponent<dfControl> ();
+			if (button == null) {
+				Console.WriteLine (name + ": no such button shows");
+				continue;
+			}
+			menu.OnClick (button, new dfMouseEventArgs ());
 			Host.Frame ();
 			GameObject[] panels = { menu.MenuPanel, menu.OptionPanel, menu.DailyPanel, menu.ConfirmPanel };
 			Console.WriteLine (name + ": scene " + (Application.loadedLevelName ?? "Menu") + ", showing " +
@@ -20,7 +25,7 @@ public static class Program {
 		}
 	}
 
-	/// <summary>The main menu scene: its panels, sliders, tweens, click sound, banner and daily gift.</summary>
+	/// <summary>The main menu scene: its panels and their buttons, sliders, tweens, click sound, banner and daily gift.</summary>
 	public static MenuOnClick BuildMenu () {
 		GameObject menuObject = new GameObject ("Menu");
 		menuObject.SetActive (false);
@@ -38,6 +43,9 @@ public static class Program {
 		foreach (string sprite in new [] { "Spritehigh", "Spritelow" }) {
 			new GameObject (sprite).AddComponent<dfSprite> ().transform.parent = menu.OptionPanel.transform;
 		}
+		Buttons (menu.MenuPanel, "Button Play", "Button MoreGame", "Button Free", "Button Setting", "Button Achievement", "Button Gift");
+		Buttons (menu.OptionPanel, "Button Back Options");
+		Buttons (menu.DailyPanel, "Button Close");
 		new GameObject ("Click").AddComponent<SoundClick> ().click = new AudioClip { name = "click" };
 		new GameObject ("Admob").AddComponent<AdmobControl> ();
 		new GameObject ("DailyGift").AddComponent<Dailygift> ();
@@ -49,6 +57,12 @@ public static class Program {
 		GameObject panel = new GameObject (name);
 		panel.SetActive (false);
 		return panel;
+	}
+
+	static void Buttons (GameObject panel, params string[] names) {
+		foreach (string name in names) {
+			new GameObject (name).AddComponent<dfButton> ().transform.parent = panel.transform;
+		}
 	}
 
 	// Slides the panel in from below the screen.
