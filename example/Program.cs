@@ -40,12 +40,10 @@ public static class Program {
 		menu.group.Tweens = new [] { Tween (menu.MenuPanel) };
 		menu.musicProgress = new GameObject ("Slider Music").AddComponent<dfProgressBar> ();
 		menu.sfxProgress = new GameObject ("Slider Sfx").AddComponent<dfProgressBar> ();
-		foreach (string sprite in new [] { "Spritehigh", "Spritelow" }) {
-			new GameObject (sprite).AddComponent<dfSprite> ().transform.parent = menu.OptionPanel.transform;
-		}
-		Buttons (menu.MenuPanel, "Button Play", "Button MoreGame", "Button Free", "Button Setting", "Button Achievement", "Button Gift");
-		Buttons (menu.OptionPanel, "Button Back Options");
-		Buttons (menu.DailyPanel, "Button Close");
+		Controls<dfButton> (menu.MenuPanel, "Button Play", "Button MoreGame", "Button Free", "Button Setting", "Button Achievement", "Button Gift");
+		Controls<dfButton> (menu.OptionPanel, "Button Back Options");
+		Controls<dfSprite> (menu.OptionPanel, "Spritehigh", "Spritelow");
+		Controls<dfButton> (menu.DailyPanel, "Button Close");
 		new GameObject ("Click").AddComponent<SoundClick> ().click = new AudioClip { name = "click" };
 		new GameObject ("Admob").AddComponent<AdmobControl> ();
 		new GameObject ("DailyGift").AddComponent<Dailygift> ();
@@ -59,9 +57,10 @@ public static class Program {
 		return panel;
 	}
 
-	static void Buttons (GameObject panel, params string[] names) {
+	// The panel's controls of that type, by name.
+	static void Controls<T> (GameObject panel, params string[] names) where T : dfControl, new() {
 		foreach (string name in names) {
-			new GameObject (name).AddComponent<dfButton> ().transform.parent = panel.transform;
+			new GameObject (name).AddComponent<T> ().transform.parent = panel.transform;
 		}
 	}
 
