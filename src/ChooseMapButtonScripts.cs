@@ -468,7 +468,6 @@ public class ChooseMapButtonScripts : MonoBehaviour {
 		if (touch.position.x <= 521) {
 						if (touch.position.x >= 275 & touch.position.y <= 345 & touch.position.y >= 158
 								& (mapIndex == 0 || mapIndex == 1 || mapIndex == 2 || mapIndex == 3 || mapIndex == 4 || mapIndex == 5 || mapIndex == 6 || mapIndex == 7 || mapIndex == 8 || mapIndex == 9)) {
-								GameObject.Find ("Click").GetComponent<SoundClick> ().play ();
 								RamboState.level = (mapIndex + 1) + RamboState.state_continue * 10;
 								GameObject.Find ("Admob").GetComponent<AdmobControl> ().hideBaner ();
 								// First level of stages 1 to 4 (levels 1, 11, 21, 31) sets

@@ -89,11 +89,10 @@ public class Control : MonoBehaviour
 					// stops while paused.
 					Time.timeScale=0;
 				}
-				else{ 
-					// This branch runs only when Game_state is GAME_PLAY, so its GAME_PAUSE test
-					// never passes and Escape does not resume here.
-					if(RamboState.Game_state==RamboState.GAME_PAUSE){Time.timeScale=1;RamboState.Game_state=RamboState.GAME_PLAY;}
-				}
+			}
+			else{ 
+				// Escape while paused resumes the game.
+				if(RamboState.Game_state==RamboState.GAME_PAUSE){Time.timeScale=1;RamboState.Game_state=RamboState.GAME_PLAY;}
 			}
 		}
 

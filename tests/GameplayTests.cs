@@ -57,7 +57,7 @@ public class GameplayTests {
 	}
 
 	[Fact]
-	public void EscapePausesUnlessAPurchaseOrWindowIsOpen () {
+	public void EscapePausesUnlessAPurchaseOrWindowIsOpenAndResumes () {
 		Gameplay (1);
 		RamboState.check_iab = true;
 		Scene.Key ();
@@ -69,6 +69,9 @@ public class GameplayTests {
 		Scene.Key ();
 		Assert.Equal (RamboState.GAME_PAUSE, RamboState.Game_state);
 		Assert.Equal (0, Time.timeScale);
+		Scene.Key ();
+		Assert.Equal (RamboState.GAME_PLAY, RamboState.Game_state);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	[Fact]
