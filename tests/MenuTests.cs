@@ -5,8 +5,9 @@ using Xunit;
 public class MenuTests {
 	MenuOnClick menu;
 
-	MenuOnClick Menu () {
+	MenuOnClick Menu (Action before = null) {
 		Scene.Fresh ();
+		before?.Invoke ();
 		menu = Program.BuildMenu ();
 		Host.Frame ();
 		return menu;
@@ -19,19 +20,13 @@ public class MenuTests {
 
 	[Fact]
 	public void StartShowsTheMenuWithItsTweensOrTheDailyPanel () {
-		Scene.Fresh ();
-		RamboState.musicVol = 0.3f;
-		menu = Program.BuildMenu ();
-		Host.Frame ();
+		Menu (() => RamboState.musicVol = 0.3f);
 		Assert.Equal (0.3f, menu.musicProgress.Value);
 		Assert.Equal (SleepTimeout.NeverSleep, Screen.sleepTimeout);
 		Assert.True (menu.MenuPanel.activeSelf && !menu.DailyPanel.activeSelf);
 		Assert.True (menu.group.Tweens [0].transform.localPosition.y < -400);
 
-		Scene.Fresh ();
-		PlayerPrefs.SetInt ("DailyCountDown", 1);
-		menu = Program.BuildMenu ();
-		Host.Frame ();
+		Menu (() => PlayerPrefs.SetInt ("DailyCountDown", 1));
 		Assert.True (menu.DailyPanel.activeSelf && !menu.MenuPanel.activeSelf);
 		Assert.NotEqual ("", PlayerPrefs.GetString ("LastPlay"));
 	}

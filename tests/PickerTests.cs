@@ -22,6 +22,15 @@ public class PickerTests {
 		Host.Frame ();
 	}
 
+	// The back button, and Escape on the scene, each lead to target.
+	static void BackAndEscapeLeadTo (string target, string scene, System.Action back) {
+		back ();
+		Assert.Equal (target, Application.loadedLevelName);
+		Application.LoadLevel (scene);
+		Scene.Key ();
+		Assert.Equal (target, Application.loadedLevelName);
+	}
+
 	[Fact]
 	public void ModeSetsTheModeAndGoesOnOrBack () {
 		Scene.Fresh ();
@@ -31,11 +40,7 @@ public class PickerTests {
 		Assert.Equal (3, RamboState.mode);
 		Assert.Equal ("ChooseMap", Application.loadedLevelName);
 		Assert.False (Scene.Find<AdmobControl> ("Admob").showBanner);
-		mode.OnClick (Scene.Button ("Bt_back"), null);
-		Assert.Equal ("Menu", Application.loadedLevelName);
-		Application.LoadLevel ("Mode");
-		Scene.Key ();
-		Assert.Equal ("Menu", Application.loadedLevelName);
+		BackAndEscapeLeadTo ("Menu", "Mode", () => mode.OnClick (Scene.Button ("Bt_back"), null));
 	}
 
 	[Fact]
@@ -127,11 +132,7 @@ public class PickerTests {
 		picker.AddCoinButtonClick ();
 		Host.Run (1.1f);
 		Assert.Equal (1, GameObject.Find ("IAB_dola").transform.localPosition.y);
-		picker.BackStateButtonClick ();
-		Assert.Equal ("Mode", Application.loadedLevelName);
-		Application.LoadLevel ("ChooseMap");
-		Scene.Key ();
-		Assert.Equal ("Mode", Application.loadedLevelName);
+		BackAndEscapeLeadTo ("Mode", "ChooseMap", picker.BackStateButtonClick);
 		Assert.Equal ("click,click", Scene.Played ("Click"));
 	}
 
@@ -203,11 +204,7 @@ public class PickerTests {
 		Assert.Equal (1, GameObject.Find ("IAB_dola").transform.localPosition.y);
 		character.ChooseCharacterOnClick ();
 		Assert.Equal ("ChooseMap", Application.loadedLevelName);
-		character.BackButtonOnClick ();
-		Assert.Equal ("Menu", Application.loadedLevelName);
-		Application.LoadLevel ("Character");
-		Scene.Key ();
-		Assert.Equal ("Menu", Application.loadedLevelName);
+		BackAndEscapeLeadTo ("Menu", "Character", character.BackButtonOnClick);
 	}
 
 	[Fact]
